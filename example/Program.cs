@@ -46,7 +46,7 @@ public static class Program
                     Text t => " \"" + t.text + "\"",
                     TextMesh m => " \"" + m.text + "\"",
                     Image i => " " + i.sprite?.name + " " + i.color,
-                    Animator a => " " + a.state,
+                    Animator { state: { } s } => " " + s,
                     Behaviour b => (b.enabled ? " +" : " -") + b.GetType().Name,
                     _ => ""
                 })));

@@ -52,7 +52,7 @@ public class Component : Object
 {
     public GameObject gameObject;
     public Transform transform => gameObject.transform;
-    public override string name { get => gameObject.name; set => gameObject.name = value; }
+    public override string name => gameObject.name;
     public T GetComponent<T>() => gameObject.GetComponent<T>();
     public T[] GetComponentsInChildren<T>() => Engine.objects.Where(o => o.transform.Under(transform)).SelectMany(o => o.GetComponents<T>()).ToArray();
 }
