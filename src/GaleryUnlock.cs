@@ -39,7 +39,6 @@ public class GaleryUnlock : MonoBehaviour
         GameObject.Find("NeedGoldInfo").GetComponent<Text>().text = string.Empty;
         SoundEffectsHelper.Instance.MakeJumpSound();
         CurrentSelection = Obj;
-        ClassImageGalerie Scr = Obj.GetComponent<ClassImageGalerie>();
         GameObject.Find("ButtonUnlock").transform.localScale = new Vector3(1, 1, 1);
         // Locked pictures keep their own tint. Bought ones show untinted, with the unlock button
         // hidden.

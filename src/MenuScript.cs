@@ -16,7 +16,6 @@ public int COINS;
         if (GameObject.Find("Angel_Anim") != null)
         {
             GameObject p = GameObject.Find("Angel_Anim");
-            Animator SelectedAnimator = p.GetComponent<Animator>();
 
             p.GetComponent<Renderer>().material.color = Color.white;
             
@@ -30,7 +29,6 @@ public int COINS;
             }
 
             textoHIGH = GameObject.Find("high_score");
-            int highscores = PlayerPrefs.GetInt("highscore", 0);
 
             TextoCoin = GameObject.Find("InfoCoins");
             COINS = PlayerPrefs.GetInt("Coins", 0);
