@@ -45,12 +45,12 @@ public class GaleryUnlock : MonoBehaviour
         if (PlayerPrefs.GetInt(Obj.name) == 0)
         {
             // The button is looked up again by name, so button names must be unique.
-            ImageRenduEnd.GetComponent<Image>().sprite = GameObject.Find(Obj.name).transform.Find("Image").transform.GetComponent<Image>().sprite;
-            ImageRenduEnd.GetComponent<Image>().color = GameObject.Find(Obj.name).transform.Find("Image").transform.GetComponent<Image>().color;
+            ImageRenduEnd.GetComponent<Image>().sprite = GameObject.Find(Obj.name).transform.Find("Image").GetComponent<Image>().sprite;
+            ImageRenduEnd.GetComponent<Image>().color = GameObject.Find(Obj.name).transform.Find("Image").GetComponent<Image>().color;
         }
         else
         {
-            ImageRenduEnd.GetComponent<Image>().sprite = GameObject.Find(Obj.name).transform.Find("Image").transform.GetComponent<Image>().sprite;
+            ImageRenduEnd.GetComponent<Image>().sprite = GameObject.Find(Obj.name).transform.Find("Image").GetComponent<Image>().sprite;
             GameObject.Find("ButtonUnlock").transform.localScale = new Vector3(0, 0, 0);
             ImageRenduEnd.GetComponent<Image>().color = Color.white;
         }
@@ -61,7 +61,7 @@ public class GaleryUnlock : MonoBehaviour
         ClassImageGalerie Scr = CurrentSelection.GetComponent<ClassImageGalerie>();
         // The price is the child label's text, so "120" gives 120. Non-numeric text makes
         // int.Parse throw.
-        int price = int.Parse(CurrentSelection.transform.Find("Text").transform.GetComponent<Text>().text);
+        int price = int.Parse(CurrentSelection.transform.Find("Text").GetComponent<Text>().text);
         int Coins = PlayerPrefs.GetInt("Coins", 0);
         Debug.Log("PRIX "+price);
         // An exact balance is enough: 120 coins buys a picture priced 120.
@@ -71,7 +71,7 @@ public class GaleryUnlock : MonoBehaviour
             PlayerPrefs.SetInt(CurrentSelection.name, 1);
             GameObject.Find("ButtonUnlock").transform.localScale = new Vector3(0, 0, 0);
             Scr.updateColor();
-            ImageRenduEnd.GetComponent<Image>().sprite = GameObject.Find(Scr.name).transform.Find("Image").transform.GetComponent<Image>().sprite;
+            ImageRenduEnd.GetComponent<Image>().sprite = GameObject.Find(Scr.name).transform.Find("Image").GetComponent<Image>().sprite;
             ImageRenduEnd.GetComponent<Image>().color = Color.white;
         }
         else
