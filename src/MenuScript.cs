@@ -32,7 +32,7 @@ public int COINS;
 
             TextoCoin = GameObject.Find("InfoCoins");
             COINS = PlayerPrefs.GetInt("Coins", 0);
-            TextoCoin.GetComponent<TextMesh>().text = "Coins:"+COINS+"";
+            TextoCoin.GetComponent<TextMesh>().text = "Coins:"+COINS;
         }
 
     }

@@ -18,7 +18,7 @@ public class ScoreInfo : MonoBehaviour {
         {
             int Coins = PlayerPrefs.GetInt("Coins", 0);
             text = GetComponent<Text>();
-            text.text = ""+": " + Coins ;
+            text.text = ": " + Coins ;
         }
     }
 }
